@@ -104,6 +104,7 @@ public class LevelSelection : MonoBehaviour {
     public void unlocklevelbutton()
     {
         PlayerPrefs.SetInt("UnlockeLevelAdd", 1);
+        Ads.instance.ShowUnityAd();
     }
     /// <summary>
     /// Uses the last LevelSelection that ran Awake, so it must be called while that menu exists.

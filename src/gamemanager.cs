@@ -92,7 +92,7 @@ public class gamemanager : MonoBehaviour
             PlayerPrefs.SetString("GameOver", "LevelComplete");
             SceneManager.LoadScene("Game Over");
         }
-        if (mytime <= 0)
+        else if (mytime <= 0)
         {
             PlayerPrefs.SetInt("Earning", 0);
             PlayerPrefs.SetInt("Time", 0);
