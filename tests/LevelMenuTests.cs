@@ -1,45 +1,62 @@
+using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class LevelMenuTests
+public class LevelMenuTests : GameTest
 {
-    LevelSelection menu;
-
-    public LevelMenuTests()
+    [Fact]
+    public void FirstLaunchUnlocksLevelOneAndResetsLevel()
     {
-        PlayerPrefs.DeleteAll();
-        if (!Ads.instance)
-            new GameObject("Ads").AddComponent<Ads>();
-        SceneManager.builders["gunselection"] = () =>
-        {
-            GameObject camera = new GameObject("Main Camera");
-            camera.SetActive(false);
-            camera.AddComponent<AudioSource>();
-            menu = camera.AddComponent<LevelSelection>();
-            for (int i = 1; i <= 18; i++)
-            {
-                Button button = new GameObject("" + i).AddComponent<Button>();
-                button.interactable = false;
-                menu.levelButton.Add(button);
-            }
-            camera.SetActive(true);
-        };
-        SceneManager.LoadScene("gunselection");
-        Engine.Step(0.02f);
+        PlayerPrefs.SetInt("Level", 5);
+        LevelSelection menu = Open<LevelSelection>("gunselection");
+
+        Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevel"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Level"));
+        Assert.Equal(new[] { true, false }, menu.levelButton.Take(2).Select(b => b.interactable));
+    }
+
+    [Fact]
+    public void MissionsShowTheirLevelsAndBackLeavesTheMenu()
+    {
+        LevelSelection menu = Open<LevelSelection>("gunselection");
+        menu.mission2();
+        Assert.False(menu.missionselectionimage.activeSelf);
+        Assert.True(menu.levelselectionimage.activeSelf);
+        Assert.Equal(new[] { false, true, false }, new[] { menu.mission1levels, menu.mission2levels, menu.mission3levels }.Select(g => g.activeSelf));
+
+        menu.backtomissionselection();
+        Assert.True(menu.missionselectionimage.activeSelf);
+        Assert.False(menu.levelselectionimage.activeSelf);
+
+        menu.BackButton();
+        Step();
+        Assert.Equal("Main Menu", Scene);
+    }
+
+    [Theory]
+    [InlineData(6, "Level1")]
+    [InlineData(7, "Level2")]
+    [InlineData(8, "gunselection")]
+    public void PickingALevelLoadsItsSceneOnlyWhenUnlocked(int level, string scene)
+    {
+        PlayerPrefs.SetInt("UnlockedLevel", 7);
+        Open<LevelSelection>("gunselection");
+        Host.Press("GetName", "" + level);
+        Step();
+
+        Assert.Equal(scene, Scene);
+        Assert.Equal(level, PlayerPrefs.GetInt("Level"));
     }
 
     [Fact]
     public void UnlockButtonUnlocksTheNextLevelWhenTheUnityAdFinishes()
     {
+        LevelSelection menu = Open<LevelSelection>("gunselection");
         menu.unlocklevelbutton();
 
+        Assert.Contains("Ad: Unity video", output.ToString());
         Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevel"));
         Assert.Equal(0, PlayerPrefs.GetInt("UnlockeLevelAdd"));
-        Assert.True(menu.levelButton[1].interactable);
-        Assert.False(menu.levelButton[2].interactable);
+        Assert.Equal(new[] { true, true, false }, menu.levelButton.Take(3).Select(b => b.interactable));
     }
 }
