@@ -56,8 +56,7 @@ public static class Host
                     Press(words[0], words.Length > 1 ? words[1] : null);
                     break;
             }
-            for (int i = 0; i < frames; i++)
-                Engine.Step(Frame);
+            Step(frames);
             Console.WriteLine(Status());
         }
     }
@@ -65,7 +64,13 @@ public static class Host
     public static void Open(string scene)
     {
         SceneManager.LoadScene(scene);
-        Engine.Step(Frame);
+        Step();
+    }
+
+    public static void Step(int frames = 1)
+    {
+        for (int i = 0; i < frames; i++)
+            Engine.Step(Frame);
     }
 
     /// <summary>

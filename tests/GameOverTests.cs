@@ -52,7 +52,7 @@ public class GameOverTests : GameTest
         GameOverScript over = Finish("LevelComplete", 6, 7);
         Host.Press(button);
         Assert.True(over.loading.activeSelf);
-        Step();
+        Host.Step();
 
         Assert.Equal(scene, Scene);
         Assert.Equal(level, PlayerPrefs.GetInt("Level"));

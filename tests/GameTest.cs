@@ -33,10 +33,4 @@ public abstract class GameTest
         Host.Open(scene);
         return GameObject.FindObjectOfType<T>();
     }
-
-    protected static void Step(int frames = 1)
-    {
-        for (int i = 0; i < frames; i++)
-            Engine.Step(Host.Frame);
-    }
 }

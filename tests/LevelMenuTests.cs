@@ -29,7 +29,7 @@ public class LevelMenuTests : GameTest
         Assert.False(menu.levelselectionimage.activeSelf);
 
         menu.BackButton();
-        Step();
+        Host.Step();
         Assert.Equal("Main Menu", Scene);
     }
 
@@ -42,7 +42,7 @@ public class LevelMenuTests : GameTest
         PlayerPrefs.SetInt("UnlockedLevel", 7);
         Open<LevelSelection>("gunselection");
         Host.Press("GetName", "" + level);
-        Step();
+        Host.Step();
 
         Assert.Equal(scene, Scene);
         Assert.Equal(level, PlayerPrefs.GetInt("Level"));

@@ -25,7 +25,7 @@ public class LevelTests : GameTest
         Assert.Equal(enemies, string.Join(",", game.enemies.Where(e => e.activeSelf).Select(e => e.name)));
 
         MissionTextTyping typing = GameObject.FindObjectOfType<MissionTextTyping>();
-        Step(20);
+        Host.Step(20);
         Assert.Equal(typing.story[level - 1].Substring(0, 20), typing.GetComponent<Text>().text);
         Assert.Equal(" " + (int)(seconds - 20 * Host.Frame) + " Sec", game.mytimetext.text);
     }
@@ -35,9 +35,9 @@ public class LevelTests : GameTest
     {
         gamemanager game = Play(1);
         Input.axes["Horizontal1"] = 1;
-        Step(10);
+        Host.Step(10);
         Input.axes["Horizontal1"] = 0;
-        Step(10);
+        Host.Step(10);
 
         Quaternion turned = Quaternion.Euler(0, -0.7f, 0);
         Assert.Equal(turned.y, game.player.rotation.y, 5);
@@ -49,12 +49,12 @@ public class LevelTests : GameTest
     {
         gamemanager game = Play(1);
         game.player.position = game.ENDPOS.position;
-        Step(10);
+        Host.Step(10);
         Assert.True(game.Docimageparent.activeSelf);
         Assert.Equal(0.01f, game.docementcollectimage.fillAmount, 4);
 
         game.player.position = game.playerpos[0].position;
-        Step();
+        Host.Step();
         Assert.False(game.Docimageparent.activeSelf);
         Assert.Equal(0, game.docementcollectimage.fillAmount);
     }
@@ -69,7 +69,7 @@ public class LevelTests : GameTest
         game.player.position = game.ENDPOS.position;
         game.docementcollectimage.fillAmount = fill;
         game.mytime = seconds;
-        Step();
+        Host.Step();
 
         Assert.Equal(result, PlayerPrefs.GetString("GameOver"));
         Assert.Equal(earning, PlayerPrefs.GetInt("Earning"));
@@ -82,13 +82,13 @@ public class LevelTests : GameTest
     {
         gamemanager game = Play(1);
         game.pausefunction();
-        Step(50);
+        Host.Step(50);
         Assert.Contains("Ad: Unity video", output.ToString());
         Assert.True(game.pausedialouge.activeSelf);
         Assert.Equal(200, game.mytime);
 
         game.resumefunction();
-        Step();
+        Host.Step();
         Assert.False(game.pausedialouge.activeSelf);
         Assert.True(game.mytime < 200);
 
@@ -104,7 +104,7 @@ public class LevelTests : GameTest
         gamemanager game = Play(8);
         game.pausefunction();
         Host.Press(button);
-        Step();
+        Host.Step();
 
         Assert.Equal(1, Time.timeScale);
         Assert.NotSame(game, GameObject.FindObjectOfType<gamemanager>());

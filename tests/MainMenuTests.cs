@@ -47,7 +47,7 @@ public class MainMenuTests : GameTest
     public void PlayShowsTheInterstitialAndOpensTheLevelMenu()
     {
         Open<MainMenuScript>("Main Menu").playbutton();
-        Step();
+        Host.Step();
 
         Assert.Contains("Ad: AdMob interstitial", output.ToString());
         Assert.Equal("gunselection", Scene);
@@ -91,7 +91,7 @@ public class MainMenuTests : GameTest
         Open<MainMenuScript>("Main Menu");
         Input.mousePosition = new Vector3(x, y, 0);
         Input.mouseButtonUp = release;
-        Step();
+        Host.Step();
 
         Assert.Equal(quits, output.ToString().Contains("Application.Quit"));
     }
