@@ -68,13 +68,13 @@ public class MainMenuScript : MonoBehaviour
 
     void buttonFunctions(RaycastHit mhit)
     {
-        if (mhit.collider.gameObject.gameObject == playButton.gameObject)
+        if (mhit.collider.gameObject == playButton)
         {
         }
-        if (mhit.collider.gameObject.gameObject == moreappsButton.gameObject)
+        if (mhit.collider.gameObject == moreappsButton)
         {
         }
-        if (mhit.collider.gameObject.gameObject == exitDialogYesButton.gameObject)
+        if (mhit.collider.gameObject == exitDialogYesButton)
         {
             if (Application.platform == RuntimePlatform.Android)
             {
@@ -85,7 +85,7 @@ public class MainMenuScript : MonoBehaviour
                 Application.Quit();
             }
         }
-        if (mhit.collider.gameObject.gameObject == exitDialogNoButton.gameObject)
+        if (mhit.collider.gameObject == exitDialogNoButton)
         {
         }
 
