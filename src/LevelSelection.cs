@@ -72,7 +72,7 @@ public class LevelSelection : MonoBehaviour {
     {
         for (int i = 0; i < num; i++)
         {
-            levelButton[i].GetComponent<Button>().interactable = true;
+            levelButton[i].interactable = true;
 
         }
     }

@@ -34,10 +34,10 @@ public class gamemanager : MonoBehaviour
         }
         // "Level" is 1-based here: level N uses doc[N-1] and playerpos[N-1], so both arrays need
         // at least as many entries as the highest playable level. Level 0 would index -1.
-        ENDPOS.transform.position = doc[PlayerPrefs.GetInt("Level") - 1].transform.position;
-        ENDPOS.transform.rotation = doc[PlayerPrefs.GetInt("Level") - 1].transform.rotation;
-        player.transform.position = playerpos[PlayerPrefs.GetInt("Level") - 1].transform.position;
-        player.transform.rotation = playerpos[PlayerPrefs.GetInt("Level") - 1].transform.rotation;
+        ENDPOS.position = doc[PlayerPrefs.GetInt("Level") - 1].position;
+        ENDPOS.rotation = doc[PlayerPrefs.GetInt("Level") - 1].rotation;
+        player.position = playerpos[PlayerPrefs.GetInt("Level") - 1].position;
+        player.rotation = playerpos[PlayerPrefs.GetInt("Level") - 1].rotation;
         // Runs in Awake so mytime holds the level's countdown before the first Update subtracts
         // from it.
         setLevelValues();

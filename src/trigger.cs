@@ -28,7 +28,7 @@ public class trigger : MonoBehaviour
     {
         if (other.gameObject.tag == "docoment")
         {
-            gamemanagerscript.Docimageparent.gameObject.SetActive(true);
+            gamemanagerscript.Docimageparent.SetActive(true);
             gamemanagerscript.docementcollectimage.fillAmount = gamemanagerscript.docementcollectimage.fillAmount + 0.001f;
         }
     }
@@ -39,7 +39,7 @@ public class trigger : MonoBehaviour
     {
         if (other.gameObject.tag == "docoment")
         {
-            gamemanagerscript.Docimageparent.gameObject.SetActive(false);
+            gamemanagerscript.Docimageparent.SetActive(false);
             gamemanagerscript.docementcollectimage.fillAmount = 0;
         }
     }
