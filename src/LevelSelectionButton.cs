@@ -22,10 +22,6 @@ public class LevelSelectionButton : MonoBehaviour {
     /// </summary>
     public void GetName()
     {
-        string levelname;
-        levelname = this.gameObject.name;
-        
-        
-        levelSelectionObj.LoadLevel(levelname);
+        levelSelectionObj.LoadLevel(gameObject.name);
     }
 }

@@ -28,8 +28,7 @@ public class MissionTextTyping : MonoBehaviour
         string tempstr = story[PlayerPrefs.GetInt("Level") - 1];
         for (int i = 0; i < tempstr.Length; i++)
         {
-            char c = tempstr[i];
-            txt.text += string.Empty + c;
+            txt.text += tempstr[i];
 
             if (typeSound)
             {
