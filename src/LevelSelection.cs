@@ -82,7 +82,7 @@ public class LevelSelection : MonoBehaviour {
         PlayerPrefs.SetInt("Level", 1);
         for (int j = 0; j < levelButton.Count; j++)
         {
-            int abc = j + 1;
+            int levelNumber = j + 1;
 
         }
     }
